@@ -18,7 +18,7 @@ namespace ShowDisplayElementControl
         private bool _selected;
         private string _season;
         private string _episode;
-        private RsResult[] _rsresults;
+        private RSResult[] _rsresults;
         private bool _ishd;
         private string _searchName;
         private bool _futureEpisode;
@@ -70,7 +70,7 @@ namespace ShowDisplayElementControl
             set { lbIcon.BackColor = value; }
         }
 
-        public RsResult[] RsResults
+        public RSResult[] RsResults
         {
             get { return _rsresults; }
             set { _rsresults = value; }
