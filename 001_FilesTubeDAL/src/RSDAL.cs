@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Xml;
 using System.Net;
@@ -16,7 +17,8 @@ namespace FilesTubeDAL
         public RSDAL()
         {
             this.FT_Key = "YOUR_FILESTUBE_API_KEY";
-            this.FT_URL = "http://api.filestube.com/?key=" + this.FT_Key + "&phrase=";
+            // The appSettings key FilesTubeUrl points the search at another server.
+            this.FT_URL = (ConfigurationManager.AppSettings["FilesTubeUrl"] ?? "http://api.filestube.com") + "/?key=" + this.FT_Key + "&phrase=";
             this.Search_URL = "http://www.filestube.com/search.html?select=All&hosting=1&q=";
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -11,9 +12,11 @@ namespace TVRageDAL
     {
         public TVDAL()
         {
-            this.TvRageApiUrlQuickinfo = "http://services.tvrage.com/tools/quickinfo.php?show=";
-            this.TvRageApiUrlEpisodeinfo = "http://services.tvrage.com/feeds/episode_list.php?sid=";
-            this.TvRageApiUrlSearch = "http://services.tvrage.com/feeds/search.php?show=";
+            // The appSettings key TvRageUrl points the look-ups at another server.
+            string baseUrl = ConfigurationManager.AppSettings["TvRageUrl"] ?? "http://services.tvrage.com";
+            this.TvRageApiUrlQuickinfo = baseUrl + "/tools/quickinfo.php?show=";
+            this.TvRageApiUrlEpisodeinfo = baseUrl + "/feeds/episode_list.php?sid=";
+            this.TvRageApiUrlSearch = baseUrl + "/feeds/search.php?show=";
         }
 
         #region rage functions
