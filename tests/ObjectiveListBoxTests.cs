@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ObjectiveListBoxControl;
@@ -84,6 +85,27 @@ namespace Tests
                 Assert.Equal(new Point(0, 100), items[1].Location);
                 Assert.Equal(new Point(0, 200), items[2].Location);
                 Assert.Equal(new Point(100, 0), items[3].Location);
+            }
+        }
+
+        [Fact]
+        public void VerticalScrollBarMovesTheView()
+        {
+            using (var form = new Form { ClientSize = new Size(419, 332) })
+            {
+                var list = new ObjectiveListBox { Dock = DockStyle.Fill };
+                form.Controls.Add(list);
+                form.Show();
+                var items = Enumerable.Range(0, 6).Select(i => Item("i" + i)).ToList();
+                items.ForEach(list.Add);
+                // Adding selects each new item, which scrolls it into view at the bottom.
+                Assert.Equal(new Point(0, 0), items[2].Location);
+                Assert.Equal(new Point(0, 300), items[5].Location);
+                var scrollBar = (VScrollBar)list.Controls.Find("vScrollBar", true)[0];
+                typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(scrollBar, new object[] { new ScrollEventArgs(ScrollEventType.SmallDecrement, 1) });
+                Assert.Equal(new Point(0, 0), items[1].Location);
+                Assert.Equal(new Point(0, 100), items[2].Location);
             }
         }
     }
