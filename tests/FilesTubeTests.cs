@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using FilesTubeDAL;
 using ShowDisplayElementControl;
 using Xunit;
@@ -23,8 +24,10 @@ namespace Tests
             var tile = new ShowDisplayElement("Lost Worlds", "Lost Worlds", "1", "1", false, "01/Apr/2010", Color.Gray, false) { RsResults = results };
             Assert.Same(results, tile.RsResults);
             Assert.Null(dal.GetSearchResults("Lost Worlds S09E09"));
+            // "&" in the phrase stays part of it.
+            Assert.Equal("Lost.&.Found.S01E02.HDTV", dal.GetSearchResults("Lost & Found S01E02").Single().Name);
             // A download that fails gives null too.
-            dal.FT_URL = "http://localhost:1/?key=" + dal.FT_Key + "&phrase=";
+            dal.FT_URL = "http://localhost:1/?key=";
             Assert.Null(dal.GetSearchResults("Lost Worlds S01E01"));
         }
 

@@ -17,8 +17,9 @@ namespace FilesTubeDAL
         public RSDAL()
         {
             this.FT_Key = "YOUR_FILESTUBE_API_KEY";
-            // The appSettings key FilesTubeUrl points the search at another server.
-            this.FT_URL = (ConfigurationManager.AppSettings["FilesTubeUrl"] ?? "http://api.filestube.com") + "/?key=" + this.FT_Key + "&phrase=";
+            // The appSettings key FilesTubeUrl points the search at another server. FT_Key is added
+            // on each search, so a key set after construction is the one sent.
+            this.FT_URL = (ConfigurationManager.AppSettings["FilesTubeUrl"] ?? "http://api.filestube.com") + "/?key=";
             this.Search_URL = "http://www.filestube.com/search.html?select=All&hosting=1&q=";
         }
 
@@ -28,10 +29,9 @@ namespace FilesTubeDAL
         /// </summary>
         public RSResult[] GetSearchResults(string _search)
         {
-            // The phrase is appended as is; UriBuilder plus EscapeUriString escapes spaces, but
-            // "&" or "#" in the phrase still splits the query.
-            UriBuilder ub = new UriBuilder(FT_URL + _search);
-            string url = Uri.EscapeUriString(ub.Uri.ToString());
+            // The phrase is data-escaped, so "&", "#" or "+" in it stay part of the phrase.
+            UriBuilder ub = new UriBuilder(FT_URL + FT_Key + "&phrase=" + Uri.EscapeDataString(_search));
+            string url = ub.Uri.AbsoluteUri;
             string xmlResult = GetPage(url);
 
             if (xmlResult != null && xmlResult != @"")

@@ -31,8 +31,8 @@ namespace TVRageDAL
         /// </summary>
         public ShowInformation[] SearchShows(string search)
         {
-            var urlB = new UriBuilder(this.TvRageApiUrlSearch + search);
-            string url = Uri.EscapeUriString(urlB.Uri.ToString());
+            var urlB = new UriBuilder(this.TvRageApiUrlSearch + Uri.EscapeDataString(search));
+            string url = urlB.Uri.AbsoluteUri;
 
             string response = GetPage(url);
             if (response == null)
@@ -75,8 +75,8 @@ namespace TVRageDAL
         public ShowInformation GetShowInfo(string showName, bool exact = false, bool withEpisodes = false)
         {
             var result = new ShowInformation();
-            // The show name is appended without escaping.
-            string url = this.TvRageApiUrlQuickinfo + showName;
+            // The show name is data-escaped, so "&" or "#" in it stay part of the name.
+            string url = this.TvRageApiUrlQuickinfo + Uri.EscapeDataString(showName);
             if (exact)
                 url += "&exact=1";
             string response = GetPage(url);
@@ -118,7 +118,7 @@ namespace TVRageDAL
 
             // Season and episode are joined with an "x", so season "2" and episode "05" give
             // "&ep=2x05".
-            string url = this.TvRageApiUrlQuickinfo + showName + "&ep=" + season + "x" + episode;
+            string url = this.TvRageApiUrlQuickinfo + Uri.EscapeDataString(showName) + "&ep=" + season + "x" + episode;
 
             string response = GetPage(url);
             if (response == null)
