@@ -132,12 +132,14 @@ namespace Tests
         [Fact]
         public void EditFormCancelHandsBackWhatItWasGiven()
         {
-            var form = new EditForm("Lost Worlds", "01/Apr/2010", "2", "5", true, "lost", false);
+            // A future episode, past the guide's five episodes of season 2, keeps its values.
+            var form = new EditForm("Lost Worlds", "01/Apr/2010", "2", "7", true, "lost", true);
             form.Show();
+            Assert.Equal(new[] { 2m, 7m }, new[] { Get<NumericUpDown>(form, "seasonCounter").Value, Get<NumericUpDown>(form, "episodeCounter").Value });
             Get<NumericUpDown>(form, "seasonCounter").Value = 1;
             Get<TextBox>(form, "searchTextbox").Text = "other";
             Press(form, "cancelButton");
-            Assert.Equal(new object[] { DialogResult.Cancel, "2", "5", true, "lost", false },
+            Assert.Equal(new object[] { DialogResult.Cancel, "2", "7", true, "lost", true },
                 new object[] { form.DialogResult, form.Season, form.Episode, form.IsHd, form.SearchParam, form.FutureEpisode });
         }
     }

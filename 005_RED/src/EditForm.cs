@@ -16,6 +16,7 @@ namespace RED
         private bool _futureEpisode;
         private TVDAL _tvdal;
         private ShowInformation _showInfo;
+        private int _largestSeason = 999;
 
         public string ShowName { get { return _showName; } }
         public string AirDate { get { return _airDate; } }
@@ -66,7 +67,6 @@ namespace RED
         private void EditForm_Load(object sender, EventArgs e)
         {
             _tvdal = new TVDAL();
-            _showInfo = _tvdal.GetShowInfo(_showName, true, true);
 
             showNameLabel.Text = _showName;
             airDateLabel.Text = _airDate;
@@ -88,7 +88,10 @@ namespace RED
             hdCheckbox.Checked = _isHd;
             bypassCheckbox.Checked = _futureEpisode;
 
-            int largestSeason = 0;
+            // Fetched after the values are set, so seasonCounter_ValueChanged cannot narrow the
+            // episode maximum below the given episode while they are set.
+            _showInfo = _tvdal.GetShowInfo(_showName, true, true);
+
             int currentSeasonEpisodeCount = 0;
 
             if (_showInfo != null && _showInfo.Episodes != null && _showInfo.Episodes.Length > 0)
@@ -102,16 +105,17 @@ namespace RED
 
                     // Keeps the season of the last non-null episode, so the season cap assumes the
                     // guide lists episodes in ascending season order.
-                    largestSeason = int.Parse(episode.Season);
+                    _largestSeason = int.Parse(episode.Season);
                 }
 
-                // Narrows the counters after Value was set; NumericUpDown clamps a stored value
-                // that is above the new Maximum, so the saved season or episode can drop, for
-                // example from 5 to 3.
-                seasonCounter.Maximum = largestSeason;
-                // When no episode matches the current season this is 0, below Minimum 1, and
-                // NumericUpDown raises Minimum to 0 to match.
-                episodeCounter.Maximum = currentSeasonEpisodeCount;
+                // Narrows the counters only without bypass, so a future episode keeps its values;
+                // NumericUpDown clamps a stored value that is above the new Maximum.
+                if (!bypassCheckbox.Checked)
+                {
+                    seasonCounter.Maximum = _largestSeason;
+                    // At least 1, so a season with no episodes in the guide keeps Minimum 1.
+                    episodeCounter.Maximum = Math.Max(currentSeasonEpisodeCount, 1);
+                }
             }
         }
 
@@ -123,17 +127,12 @@ namespace RED
 
                 // Recounts for the newly picked season unless validation is bypassed, in which
                 // case the 999 cap stays.
-                episodeCounter.Maximum = bypassCheckbox.Checked ? 999 : count;
+                episodeCounter.Maximum = bypassCheckbox.Checked ? 999 : Math.Max(count, 1);
             }
         }
 
         private void bypassCheckbox_CheckedChanged(object sender, EventArgs e)
         {
-            // These are read before any change, so unchecking the box writes back the current
-            // maximums, which are already 999, not the guide limits.
-            var currSeasonMax = seasonCounter.Maximum;
-            var currEpisodeMax = episodeCounter.Maximum;
-
             if (bypassCheckbox.Checked)
             {
                 seasonCounter.Maximum = 999;
@@ -141,8 +140,10 @@ namespace RED
             }
             else
             {
-                seasonCounter.Maximum = currSeasonMax;
-                episodeCounter.Maximum = currEpisodeMax;
+                // Unchecking puts back the guide limits: the largest season, then the picked
+                // season's episode count.
+                seasonCounter.Maximum = _largestSeason;
+                seasonCounter_ValueChanged(sender, e);
             }
         }
     }
