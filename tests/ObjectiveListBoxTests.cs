@@ -30,6 +30,16 @@ namespace Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>
+        /// Scrolls the list's vertical scroll bar to newValue(scroll bar), as a user's drag or click does.
+        /// </summary>
+        static void Scroll(ObjectiveListBox list, Func<ScrollBar, int> newValue)
+        {
+            var scrollBar = (VScrollBar)list.Controls.Find("vScrollBar", true)[0];
+            typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(scrollBar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, newValue(scrollBar)) });
+        }
+
         [Fact]
         public void AddSelectsTheNewItemAndAClickOnAChildSelectsItsItem()
         {
@@ -98,14 +108,40 @@ namespace Tests
                 form.Show();
                 var items = Enumerable.Range(0, 6).Select(i => Item("i" + i)).ToList();
                 items.ForEach(list.Add);
-                // Adding selects each new item, which scrolls it into view at the bottom.
+                // Adding selects each new item, which scrolls it wholly into view at the bottom.
+                Assert.Equal(new Point(0, 0), items[3].Location);
+                Assert.Equal(new Point(0, 200), items[5].Location);
+                Scroll(list, bar => bar.Value - 1);
                 Assert.Equal(new Point(0, 0), items[2].Location);
-                Assert.Equal(new Point(0, 300), items[5].Location);
-                var scrollBar = (VScrollBar)list.Controls.Find("vScrollBar", true)[0];
-                typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(scrollBar, new object[] { new ScrollEventArgs(ScrollEventType.SmallDecrement, 1) });
-                Assert.Equal(new Point(0, 0), items[1].Location);
-                Assert.Equal(new Point(0, 100), items[2].Location);
+                Assert.Equal(new Point(0, 100), items[3].Location);
+                // Selecting an item above the view scrolls to it.
+                list.CurrentSelected = items[0];
+                Assert.Equal(new Point(0, 100), items[1].Location);
+                // After a Clear the view starts at the first item again.
+                list.CurrentSelected = items[5];
+                list.Clear();
+                list.BeginUpdate();
+                list.Add(items[0]);
+                list.EndUpdate();
+                Assert.NotNull(items[0].Parent);
+            }
+        }
+
+        [Fact]
+        public void VerticalScrollBarReachesTheLastItemsOfSeveralColumns()
+        {
+            using (var form = new Form { ClientSize = new Size(419, 332) })
+            {
+                var list = new ObjectiveListBox { Dock = DockStyle.Fill, AdaptControlWidth = false };
+                form.Controls.Add(list);
+                form.Show();
+                var items = Enumerable.Range(0, 20).Select(i => Item("i" + i)).ToList();
+                list.BeginUpdate();
+                items.ForEach(list.Add);
+                list.EndUpdate();
+                // 402 pixels hold four columns, and 332 pixels the first 16 items.
+                Scroll(list, bar => bar.Maximum - bar.LargeChange + 1);
+                Assert.Equal(new Point(200, 300), items[19].Location);
             }
         }
     }

@@ -153,6 +153,12 @@ namespace ObjectiveListBoxControl {
 				return;
 			}
 			panelControls.SuspendLayout();
+			// Clear and Remove can leave topItem past the last item, so the view would start after
+			// the end.
+			topItem = Math.Min(topItem, Math.Max(0, items.Count - 1));
+			// Only the items placed below stay in the panel, so SelectControl can tell which are in
+			// view.
+			panelControls.Controls.Clear();
 			if (orientation == OrientationEnum.Vertical) {
 				hScrollBar.Visible = false;
 				vScrollBar.Visible = true;
@@ -163,8 +169,9 @@ namespace ObjectiveListBoxControl {
 					// with 120-pixel items gives 400 / 120 = 3 columns.
 					this.cols = items.Count > 0 && items[0].Width > 0 ? Math.Max(1, panelControls.Width / items[0].Width) : 1;
 				}
-				// One scroll step per row. For example, 10 items in 3 columns give 10 / 3 - 1 = 2.
-				vScrollBar.Maximum = items.Count > 0 ? (items.Count / cols) - 1 : 0;
+				// One scroll step per item, as the scroll handlers and SelectControl read the value as
+				// an item index.
+				vScrollBar.Maximum = items.Count > 0 ? items.Count - 1 : 0;
 				int y = 0;
 				int i = this.topItem;
 				int itemCount = 0;
@@ -200,7 +207,7 @@ namespace ObjectiveListBoxControl {
 				if (adaptControlHeight == false) {
 					this.rows = items.Count > 0 && items[0].Height > 0 ? Math.Max(1, panelControls.Height / items[0].Height) : 1;
 				}
-				hScrollBar.Maximum = items.Count > 0 ? (items.Count / rows) - 1 : 0;
+				hScrollBar.Maximum = items.Count > 0 ? items.Count - 1 : 0;
 				int x = 0;
 				int i = this.topItem;
 				int itemCount = 0;
@@ -309,13 +316,17 @@ namespace ObjectiveListBoxControl {
 								topItem--;
 							}
 							// The loop steps one past the last item that fit, so step forward
-							// again.
+							// again, and once more when the last item added overflowed the panel.
 							topItem++;
+							if (y > panelControls.Height && topItem < itemNr) {
+								topItem++;
+							}
 						}
 						this.Rebuild();
 					}
-					if (itemNr > vScrollBar.Minimum && itemNr < vScrollBar.Maximum) {
-						vScrollBar.Value = itemNr;
+					// The scroll value is the top item, as the scroll handler reads it.
+					if (topItem > vScrollBar.Minimum && topItem <= vScrollBar.Maximum) {
+						vScrollBar.Value = topItem;
 					} else {
 						vScrollBar.Value = 0;
 					}
@@ -329,11 +340,8 @@ namespace ObjectiveListBoxControl {
 
 		public Boolean ContainsListCollection {
 			get {
-				if (items.Count > 0) {
-					return true;
-				} else {
-					return false;
-				}
+				// The items are controls, not lists.
+				return false;
 			}
 		}
 		public System.Collections.IList GetList() {
