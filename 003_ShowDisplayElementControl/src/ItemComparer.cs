@@ -31,7 +31,7 @@ namespace ShowDisplayElementControl
 
                 string[] strDateParts = strFirstAirDateX.Split(separator);
                 // Split always returns at least one element, even for an empty string, so this
-                // branch is the one taken.
+                // branch is the one taken, and a failed retry sets "TBA" there.
                 if (strDateParts.Length > 0)
                 {
                     //see if day part is between 1 and 31
@@ -49,6 +49,10 @@ namespace ShowDisplayElementControl
 
                     //retry parsing the rebuilt date
                     bool success = DateTime.TryParse(strReparsedDate, out firstAirDateX);
+                    if (!success)
+                    {
+                        strFirstAirDateX = "TBA";
+                    }
                 }
                 else
                 {
@@ -75,6 +79,10 @@ namespace ShowDisplayElementControl
 
                     //retry parsing the rebuilt date
                     bool success = DateTime.TryParse(strReparsedDate, out firstAirDateY);
+                    if (!success)
+                    {
+                        strFirstAirDateY = "TBA";
+                    }
                 }
                 else
                 {
@@ -101,8 +109,6 @@ namespace ShowDisplayElementControl
             }
             else
             {
-                // A date that failed both parses still holds DateTime.MinValue here, so it sorts
-                // before every parsed date rather than with the "TBA" shows.
                 return DateTime.Compare(firstAirDateX, firstAirDateY);
             }
         }
