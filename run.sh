@@ -6,4 +6,4 @@ dotnet build RED.sln -nologo -v q
 mono stubs/bin/Debug/net48/Stubs.exe 8008 &
 stub=$!
 trap 'kill $stub' EXIT
-mono 005_RED/bin/Debug/net48/RED.exe
+mono RED/bin/Debug/net48/RED.exe

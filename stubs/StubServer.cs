@@ -1,5 +1,5 @@
 // Stand-in for the TVRage and FilesTube web services, which are gone: it serves on this machine what
-// TVDAL (004_TVRageDAL) and RSDAL (001_FilesTubeDAL) read, computed from data.xml and each request.
+// TVDAL (TVRageDAL) and RSDAL (FilesTubeDAL) read, computed from data.xml and each request.
 using System;
 using System.IO;
 using System.Linq;
