@@ -282,8 +282,7 @@ namespace ObjectiveListBoxControl {
 			this.EndUpdate();
 		}
 		private void Control_Click(object sender, EventArgs e) {
-			Control c = sender as Control;
-			SelectControl(c);
+			SelectControl(sender as Control);
 		}
 		public void SelectControl(Control C) {
 			// Selection is ignored while updating, so items added inside BeginUpdate/EndUpdate are
@@ -404,14 +403,14 @@ namespace ObjectiveListBoxControl {
 			this.hScrollBar.TabIndex = 2;
 			this.hScrollBar.Scroll += new System.Windows.Forms.ScrollEventHandler(this.hScrollBar_Scroll);
 			// 
-			// ObjectibleListBox
+			// ObjectiveListBox
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.Controls.Add(this.panelControls);
 			this.Controls.Add(this.hScrollBar);
 			this.Controls.Add(this.vScrollBar);
-			this.Name = "ObjectibleListBox";
+			this.Name = "ObjectiveListBox";
 			this.Size = new System.Drawing.Size(419, 332);
 			this.ResumeLayout(false);
 
