@@ -33,7 +33,7 @@ namespace ShowDisplayElementControl
             this.lbShowName = new System.Windows.Forms.Label();
             this.lbSeasonEpisode = new System.Windows.Forms.Label();
             this.lbAirDate = new System.Windows.Forms.Label();
-            this.lbIcon = new System.Windows.Forms.Panel();
+            this.pnIcon = new System.Windows.Forms.Panel();
             this.SuspendLayout();
             // 
             // lbShowName
@@ -64,12 +64,12 @@ namespace ShowDisplayElementControl
             this.lbAirDate.TabIndex = 3;
             this.lbAirDate.Text = "03-03-2010";
             // 
-            // lbIcon
+            // pnIcon
             // 
-            this.lbIcon.Location = new System.Drawing.Point(10, 19);
-            this.lbIcon.Name = "lbIcon";
-            this.lbIcon.Size = new System.Drawing.Size(25, 24);
-            this.lbIcon.TabIndex = 4;
+            this.pnIcon.Location = new System.Drawing.Point(10, 19);
+            this.pnIcon.Name = "pnIcon";
+            this.pnIcon.Size = new System.Drawing.Size(25, 24);
+            this.pnIcon.TabIndex = 4;
             // 
             // ShowDisplayElement
             // 
@@ -77,7 +77,7 @@ namespace ShowDisplayElementControl
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Transparent;
             this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.Controls.Add(this.lbIcon);
+            this.Controls.Add(this.pnIcon);
             this.Controls.Add(this.lbAirDate);
             this.Controls.Add(this.lbSeasonEpisode);
             this.Controls.Add(this.lbShowName);
@@ -94,10 +94,9 @@ namespace ShowDisplayElementControl
         private System.Windows.Forms.Label lbSeasonEpisode;
         private System.Windows.Forms.Label lbAirDate;
         /// <summary>
-        /// A Panel rather than a Label; its BackColor is the colour marker behind the Icon
-        /// property.
+        /// Its BackColor is the colour marker behind the Icon property.
         /// </summary>
-        private System.Windows.Forms.Panel lbIcon;
+        private System.Windows.Forms.Panel pnIcon;
 
     }
 }

@@ -66,8 +66,8 @@ namespace ShowDisplayElementControl
 
         public Color Icon
         {
-            get { return lbIcon.BackColor; }
-            set { lbIcon.BackColor = value; }
+            get { return pnIcon.BackColor; }
+            set { pnIcon.BackColor = value; }
         }
 
         public RSResult[] RsResults
@@ -168,7 +168,7 @@ namespace ShowDisplayElementControl
                 _episode, 
                 _ishd,
                 lbAirDate.Text,
-                lbIcon.BackColor,
+                pnIcon.BackColor,
                 _futureEpisode);
             // The results array and Tag are shared by reference, so changing an element of one
             // tile's results shows in the other.
