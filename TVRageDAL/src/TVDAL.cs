@@ -144,7 +144,7 @@ namespace TVRageDAL
 
                 return null;
             }
-            catch (System.Xml.XmlException e)
+            catch (XmlException e)
             {
                 return null;
             }
