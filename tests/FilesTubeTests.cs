@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    // J1: the file search, against the stand-in server, and the files it finds.
+    // The file search, against the stand-in server, and the files it finds.
     public class FilesTubeTests
     {
         [Fact]

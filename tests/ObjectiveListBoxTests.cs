@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    // J5: the scrolling list of controls.
+    // The scrolling list of controls.
     [Collection("UI")]
     public class ObjectiveListBoxTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    // J8 and J9: RED's windows, against the stand-in server.
+    // RED's windows, against the stand-in server.
     [Collection("UI")]
     public class REDTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    // J6 and J7: the show tile and the orders of the tiles.
+    // The show tile and the orders of the tiles.
     [Collection("UI")]
     public class ShowDisplayElementTests
     {

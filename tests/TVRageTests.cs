@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    // J2, J3 and J4: the TVRage look-ups, against the stand-in server.
+    // The TVRage look-ups, against the stand-in server.
     public class TVRageTests
     {
         readonly TVDAL dal = new TVDAL();
